@@ -98,7 +98,7 @@ public class InputCanvasUIController : MonoBehaviour
         DelayedBar.transform.localScale = new Vector3(0.0f, 1.0f, 1.0f);
       
 
-        iTween.ScaleTo(DelayedBar, iTween.Hash("x", 1.0, "time", 6.0f ,"easeType", iTween.EaseType.easeInOutCirc));
+        iTween.ScaleTo(DelayedBar, iTween.Hash("x", 1.0, "time", DelayedUseTime ,"easeType", iTween.EaseType.easeInOutCirc));
     }
 
 
