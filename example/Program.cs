@@ -1,4 +1,4 @@
-// The start: it plays the engine's part and no more. It builds the two scenes that hold the scripts, runs frames,
+// The example program: it plays the engine's part and no more. It builds the two scenes that hold the scripts, runs frames,
 // and calls the scripts' public methods as the buttons' events would, one typed line at a time.
 using System;
 using System.Linq;
